@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace ValneRa
+{
+    public partial class FormDownloading : Form
+    {
+        public FormDownloading()
+        {
+            InitializeComponent();
+        }
+    }
+}
