@@ -30,8 +30,6 @@ namespace ValneRa
         [STAThread]
         static void Main(string [] args)
         {
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
-
             Boolean lForceClean = false;
             if (args.Length > 0) {
                 lForceClean = (args[0] == "/clean");
