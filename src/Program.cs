@@ -10,7 +10,7 @@ namespace ValneRa
 {
     static class Program
     {
-        static string custURL = "https://www.client-crm.example/";
+        static string custURL = Settings.Default.custURL;
         static string custFolder = "QuasimodoCRM-MIDETEC";
         static string updateURL = "";
         static string cProgram = "Quasimodo CRM.exe";

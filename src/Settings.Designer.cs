@@ -24,5 +24,14 @@ namespace ValneRa {
                 this["userLanguage"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.client-crm.example/")]
+        public string custURL {
+            get {
+                return ((string)(this["custURL"]));
+            }
+        }
     }
 }
