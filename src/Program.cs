@@ -136,32 +136,33 @@ namespace ValneRa
         {
             try
             {
-                WebClient webClient = new WebClient();
-
-                //French downloading
-                string cFullFile = Path.Combine(mainDirectory.FullName, "QuasiFR.zip");
-                webClient.DownloadFile(updateURL + "QuasiFR.zip", cFullFile);
-                using (FileStream zipFileStream = new FileStream(cFullFile, FileMode.Open))
-                using (ZipArchive zipArchive = new ZipArchive(zipFileStream, ZipArchiveMode.Read))
+                using (WebClient webClient = new WebClient())
                 {
-                    zipArchive.ExtractToDirectory(appDirectoryFR.FullName, true);
+                    //French downloading
+                    string cFullFile = Path.Combine(mainDirectory.FullName, "QuasiFR.zip");
+                    webClient.DownloadFile(updateURL + "QuasiFR.zip", cFullFile);
+                    using (FileStream zipFileStream = new FileStream(cFullFile, FileMode.Open))
+                    using (ZipArchive zipArchive = new ZipArchive(zipFileStream, ZipArchiveMode.Read))
+                    {
+                        zipArchive.ExtractToDirectory(appDirectoryFR.FullName, true);
+                    }
+
+                    // English downloading
+                    cFullFile = Path.Combine(mainDirectory.FullName, "QuasiEN.zip");
+                    webClient.DownloadFile(updateURL + "QuasiEN.zip", cFullFile);
+                    using (FileStream zipFileStream = new FileStream(cFullFile, FileMode.Open))
+                    using (ZipArchive zipArchive = new ZipArchive(zipFileStream, ZipArchiveMode.Read))
+                    {
+                        zipArchive.ExtractToDirectory(appDirectoryEN.FullName, true);
+                    }
+
+                    // save version xml file
+                    File.Delete(cFileXml);
+                    webClient.DownloadFile(updateURL + "updateWin.xml", cFileXml);
+
+                    // save customer url
+                    File.WriteAllText(cCustFile, custURL, System.Text.Encoding.GetEncoding(28591));
                 }
-
-                // English downloading
-                cFullFile = Path.Combine(mainDirectory.FullName, "QuasiEN.zip");
-                webClient.DownloadFile(updateURL + "QuasiEN.zip", cFullFile);
-                using (FileStream zipFileStream = new FileStream(cFullFile, FileMode.Open))
-                using (ZipArchive zipArchive = new ZipArchive(zipFileStream, ZipArchiveMode.Read))
-                {
-                    zipArchive.ExtractToDirectory(appDirectoryEN.FullName, true);
-                }
-
-                // save version xml file
-                File.Delete(cFileXml);
-                webClient.DownloadFile(updateURL + "updateWin.xml", cFileXml);
-
-                // save customer url
-                File.WriteAllText(cCustFile, custURL, System.Text.Encoding.GetEncoding(28591));
 
 
             }
