@@ -107,9 +107,9 @@ namespace ValneRa
             } 
             else if (currentLanguage == "" || lForceClean)
             {
-                FormChooseLanguage fDown = new FormChooseLanguage(currentLanguage);
-                fDown.ShowDialog();
-                currentLanguage = fDown.mcChosenLanguage;
+                FormChooseLanguage fLanguage = new FormChooseLanguage(currentLanguage);
+                fLanguage.ShowDialog();
+                currentLanguage = fLanguage.mcChosenLanguage;
                 lChanged = true;
             }
             if (lChanged) {
