@@ -182,23 +182,23 @@ namespace ValneRa
                 using (XmlTextReader xmlReader = new XmlTextReader(pcURL))
                 {
                     xmlReader.DtdProcessing = DtdProcessing.Ignore;
-                    string cNodeValue = "";
+                    string cNodeName = "";
                     while (xmlReader.Read())
                     {
                         switch (xmlReader.NodeType)
                         {
                             case XmlNodeType.Element:
-                                cNodeValue = xmlReader.Name;
+                                cNodeName = xmlReader.Name;
                                 break;
 
                             case XmlNodeType.Text:
-                                if (cNodeValue == "versionNumber")
+                                if (cNodeName == "versionNumber")
                                 {
                                     cVersionNumber = xmlReader.Value;
                                 }
                                 break;
                             case XmlNodeType.EndElement:
-                                cNodeValue = "";
+                                cNodeName = "";
                                 break;
                         }
                     }
